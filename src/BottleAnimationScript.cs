@@ -1,0 +1,23 @@
+using UnityEngine;
+
+	[System.Serializable]
+	public class BottleAnimationScript : MonoBehaviour {
+		public BottleAnimationScript () {
+		}
+
+		public virtual void  Start () {
+		}
+
+		public virtual void  Update () {
+		}
+
+		/// <summary>
+		/// Destroys the whole object this script sits on; nothing in this class calls it.
+		/// </summary>
+		public virtual void  destroy () {
+			Destroy (gameObject);
+		}
+
+		public virtual void  Main () {
+		}
+	}

@@ -1,0 +1,52 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Chop zone: breaks barrels and bottles, but striking a bum hurts the heroine unless she is
+/// invincible.
+/// </summary>
+[Serializable]
+public class HatchetScript : MonoBehaviour
+{
+	public Animator anim;
+
+	public HatchetScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter2D( Collider2D coll )
+	{
+		if ( ( ( Component ) coll ).gameObject.tag == "Barrel" )
+		{
+			( ( BarrelScript ) ( ( Component ) coll ).GetComponent( typeof(BarrelScript) ) ).hatcheted();
+		}
+		if ( ( ( Component ) coll ).gameObject.tag == "Bottle" )
+		{
+			( ( BottleScript ) ( ( Component ) coll ).GetComponent( typeof(BottleScript) ) ).hatcheted();
+		}
+		if ( ( ( Component ) coll ).gameObject.tag == "BarBottle" )
+		{
+			( ( BarBottleScript ) ( ( Component ) coll ).GetComponent( typeof(BarBottleScript) ) ).hatcheted();
+		}
+		if ( ( ( Component ) coll ).gameObject.tag == "Bum" && !HannahMovement.invincible )
+		{
+			MonoBehaviour.print( "Bum Kicked: " + HannahMovement.invincible );
+			HannahMovement.beenHit = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Keg that drifts left at the background speed read once at Start, so later speed changes do not
+/// affect it.
+/// </summary>
+[Serializable]
+public class KegScript : MonoBehaviour
+{
+	public float speed;
+	public Animator anim;
+
+	public KegScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+		speed = GameController.backgroundSpeed;
+	}
+
+	public virtual void FixedUpdate()
+	{
+	}
+
+	public virtual void Update()
+	{
+		float newX = ( ( Component ) this ).gameObject.transform.position.x - speed;
+		Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+		position.x = newX;
+		( ( Component ) this ).gameObject.transform.position = position;
+		// Removed once it has scrolled past x -500.
+		if ( !( ( ( Component ) this ).gameObject.transform.position.x >= -500 ) )
+		{
+			destroy();
+		}
+	}
+
+	public virtual void OnCollisionEnter2D( Collision2D coll )
+	{
+		if ( coll.gameObject.tag == "Hatchet" )
+		{
+			// Removing only the collider keeps the keg visible for the break animation while
+			// stopping further hits.
+			Object.Destroy( ( ( Component ) this ).collider2D );
+			anim.SetBool( "Break", true );
+		}
+	}
+
+	public virtual void destroy()
+	{
+		Object.Destroy( ( ( Component ) this ).gameObject );
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Moves 3 units per step faster than the background speed at spawn. It runs in FixedUpdate, so it
+/// keeps a fixed rate unlike the per-frame movers.
+/// </summary>
+[Serializable]
+public class OtterScript : MonoBehaviour
+{
+	public float speed;
+
+	public OtterScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+		speed = GameController.backgroundSpeed + 3;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		float newX = ( ( Component ) this ).gameObject.transform.position.x - speed;
+		Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+		position.x = newX;
+		( ( Component ) this ).gameObject.transform.position = position;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,61 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Sleeping drunk: the kick pays money once and is removed after it scrolls off.
+/// </summary>
+[Serializable]
+public class PassedOutDrunkScript : MonoBehaviour
+{
+	public float speed;
+	public Animator anim;
+	public GameObject front;
+
+	public PassedOutDrunkScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void FixedUpdate()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if ( !( ( ( Component ) this ).gameObject.transform.position.x >= -500 ) )
+		{
+			destroy();
+		}
+	}
+
+	public virtual void kicked()
+	{
+		( ( Component ) this ).audio.Play();
+		( ( Component ) this ).audio.loop = false;
+		// Removing the collider and the front object stops a second kick and any further hits from
+		// this drunk.
+		Object.Destroy( ( ( Component ) this ).collider2D );
+		Object.Destroy( front );
+		anim.SetBool( "Kicked", true );
+		// No money is paid after game over.
+		if ( !GameController.gameOver )
+		{
+			GameController.money += 100;
+		}
+	}
+
+	public virtual void destroy()
+	{
+		Object.Destroy( ( ( Component ) this ).gameObject );
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Lets an animation event remove its object when the animation finishes.
+/// </summary>
+[Serializable]
+public class PenguinAnimationScript : MonoBehaviour
+{
+	public PenguinAnimationScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void destroy()
+	{
+		Object.Destroy( ( ( Component ) this ).gameObject );
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Camera follow: stays 100 units ahead of the player in x and stops following on game over.
+/// </summary>
+[Serializable]
+public class ScrollScript : MonoBehaviour
+{
+	public Transform player;
+
+	public ScrollScript()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		if ( !GameController.gameOver )
+		{
+			float newX = ( ( Component ) player ).transform.position.x + 100;
+			Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+			position.x = newX;
+			( ( Component ) this ).gameObject.transform.position = position;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
+
+/// <summary>
+/// Records the time the player passes this trigger in GameController.newObjectTime.
+/// </summary>
+[Serializable]
+public class TriggerRandom : MonoBehaviour
+{
+	public TriggerRandom()
+	{
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+	}
+
+	public virtual void OnTriggerEnter2D( Collider2D coll )
+	{
+		if ( ( ( Component ) coll ).gameObject.tag == "Player" )
+		{
+			GameController.newObjectTime = Time.time;
+			MonoBehaviour.print( GameController.newObjectTime );
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
