@@ -73,6 +73,7 @@ using System.Collections;
 			}
 
 			if (Time.time - newOtterTime > 3) {
+				createOtter ();
 				newOtterTime = (Time.time) * gameSpeed;
 			}
 			
@@ -177,13 +178,13 @@ using System.Collections;
 		}
 
 		/// <summary>
-		/// Random.Range(0, 3) returns 0..2, so the dancer branch is never taken.
+		/// Random.Range(0, 4) returns 0..3, so each of the four figures can hang from the wheel.
 		/// </summary>
 		public virtual void  createWagonWheel () {
 			int rand = 0;
 			Instantiate (wagonWheel, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), 90), Quaternion.identity);
 
-			rand = Random.Range (0, 3);
+			rand = Random.Range (0, 4);
 
 			if (rand == 0)
 				Instantiate (chicken, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), 90), Quaternion.identity);
