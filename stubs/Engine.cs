@@ -60,11 +60,11 @@ namespace UnityEngine {
 			GUI.drawn.Clear ();
 			Run ("OnGUI");
 			foreach (Object gone in destroyed) {
-				if (gone is Component component)
+				if (gone is Component component) {
 					component.gameObject.components.Remove (component);
-				else {
-					((GameObject)gone).transform.parent?.children.Remove (((GameObject)gone).transform);
-					TakeOut ((GameObject)gone);
+				} else if (gone is GameObject o) {
+					o.transform.parent?.children.Remove (o.transform);
+					TakeOut (o);
 				}
 			}
 			destroyed.Clear ();
