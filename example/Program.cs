@@ -131,7 +131,7 @@ public static class Example {
 		gc.heart = new Texture ("heart", 32, 32);
 		gc.blackBackground = new Texture ("black", 1, 1);
 
-		gc.otter = Prefab ("Otter", "Untagged", 200, "destroy");
+		gc.otter = Prefab ("Otter");
 		gc.otter.AddComponent<OtterScript> ();
 		gc.otter.AddComponent<DestroyScript> ();
 		gc.levelBackground = Engine.Prefab (new GameObject ("LevelBackground"));
@@ -152,13 +152,13 @@ public static class Example {
 		bottle.front = front;
 		gc.bottle.AddComponent<BottleAnimationScript> ();
 		gc.bomb = Engine.Prefab (Bomb (0, 0));
-		gc.chicken = Prefab ("Chicken", "Untagged", 200, "destroy");
+		gc.chicken = Prefab ("Chicken");
 		gc.chicken.AddComponent<ChickenAnimationScript> ();
-		gc.penguin = Prefab ("Penguin", "Untagged", 200, "destroy");
+		gc.penguin = Prefab ("Penguin");
 		gc.penguin.AddComponent<PenguinAnimationScript> ();
-		gc.dancer = Prefab ("DrunkDancer", "Untagged", 200, "destroy");
+		gc.dancer = Prefab ("DrunkDancer");
 		gc.dancer.AddComponent<DrunkDancerAnimationScript> ();
-		gc.drunkCop = Prefab ("DrunkCop", "Untagged", 200, "destroy");
+		gc.drunkCop = Prefab ("DrunkCop");
 		gc.drunkCop.AddComponent<DrunkCopScript> ();
 		gc.wagonWheel = Engine.Prefab (new GameObject ("WagonWheel"));
 		gc.table = Engine.Prefab (new GameObject ("Table"));
@@ -201,9 +201,12 @@ public static class Example {
 		return renderer;
 	}
 
-	static GameObject Prefab (string name, string tag, int length, string method) {
-		GameObject o = Make (name, tag, 0, 0);
-		Clips (o, null, length, method);
+	/// <summary>
+	/// A prefab whose clip plays from the start and ends by calling destroy.
+	/// </summary>
+	static GameObject Prefab (string name) {
+		GameObject o = Make (name, "Untagged", 0, 0);
+		Clips (o, null, 200, "destroy");
 		return Engine.Prefab (o);
 	}
 
