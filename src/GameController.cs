@@ -198,7 +198,8 @@ using System.Collections;
 
 		/// <summary>
 		/// The name check limits each tag to the base prefabs and their clones before calling their
-		/// break or kick method, which also awards score.
+		/// break or kick method, which also awards score; one whose collider is gone was already
+		/// broken or kicked and is skipped.
 		/// </summary>
 		public virtual void  destroyEverything () {
 			GameObject[] allBarrels = GameObject.FindGameObjectsWithTag ("Barrel");
@@ -206,17 +207,17 @@ using System.Collections;
 			GameObject[] allBums = GameObject.FindGameObjectsWithTag ("Bum");
 
 			foreach (  GameObject barrel in allBarrels  ) {
-				if (barrel.name == "Barrel" || barrel.name == "Barrel(Clone)")
+				if ((barrel.name == "Barrel" || barrel.name == "Barrel(Clone)") && barrel.GetComponent (typeof(Collider2D)) != null)
 					((barrel.GetComponent (typeof(BarrelScript)) as BarrelScript)).hatcheted ();
 			}
 
 			foreach (  GameObject bottle in allBottles  ) {
-				if (bottle.name == "Bottle" || bottle.name == "Bottle(Clone)")
+				if ((bottle.name == "Bottle" || bottle.name == "Bottle(Clone)") && bottle.GetComponent (typeof(Collider2D)) != null)
 					((bottle.GetComponent (typeof(BottleScript)) as BottleScript)).hatcheted ();
 			}
 
 			foreach (  GameObject bum in allBums  ) {
-				if (bum.name == "PassedOutDrunk" || bum.name == "PassedOutDrunk(Clone)")
+				if ((bum.name == "PassedOutDrunk" || bum.name == "PassedOutDrunk(Clone)") && bum.GetComponent (typeof(Collider2D)) != null)
 					((bum.GetComponent (typeof(PassedOutDrunkScript)) as PassedOutDrunkScript)).kicked ();
 
 			}

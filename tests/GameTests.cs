@@ -359,6 +359,9 @@ public class GameTests {
 		gc.destroyEverything ();
 		Assert.Equal (250, GameController.money);
 		Assert.True (barrel.GetComponent<Animator> ().GetBool ("Break"));
+		Frames (1);
+		gc.destroyEverything ();
+		Assert.Equal (250, GameController.money);
 		gc.placeLights ();
 		for (int i = 1; i < 20; i++) {
 			Assert.Contains (Engine.scene, o => o.name == "WagonWheel(Clone)" && X (o) == 3000 * i);
