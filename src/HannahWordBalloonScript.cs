@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 /// <summary>
 /// Shows a random speech bubble for about two seconds each time money passes another 500.

@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 /// <summary>
 /// Chop zone: breaks barrels and bottles, but striking a bum hurts the heroine unless she is

@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
 
 /// <summary>
 /// Keg that drifts left at the background speed read once at Start, so later speed changes do not
