@@ -45,29 +45,29 @@ public class HannahMovement : MonoBehaviour
 	{
 		if ( !GameController.pause )
 		{
-			( anim ).enabled = true;
+			anim.enabled = true;
 			// Speed is added once per frame, not scaled by deltaTime, so distance covered depends
 			// on frame rate.
 			speed = GameController.backgroundSpeed * GameController.gameSpeed;
-			float newX = ( ( Component ) this ).gameObject.transform.position.x + speed;
-			Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+			float newX = gameObject.transform.position.x + speed;
+			Vector3 position = gameObject.transform.position;
 			position.x = newX;
-			( ( Component ) this ).gameObject.transform.position = position;
+			gameObject.transform.position = position;
 			// Below y -55 collisions between layers 11 and 12 are ignored; above it they are
 			// restored. Exactly -55 matches neither check, so the setting is left as it was.
-			if ( !( ( ( Component ) this ).gameObject.transform.position.y >= -55 ) )
+			if ( !( gameObject.transform.position.y >= -55 ) )
 			{
 				Physics2D.IgnoreLayerCollision( 11, 12, true );
 			}
-			if ( !( ( ( Component ) this ).gameObject.transform.position.y <= -55 ) )
+			if ( !( gameObject.transform.position.y <= -55 ) )
 			{
 				Physics2D.IgnoreLayerCollision( 11, 12, false );
 			}
 			if ( Input.GetButtonDown( "Jump" ) && grounded && !dead )
 			{
-				Vector2 velocity = ( ( Component ) this ).gameObject.rigidbody2D.velocity;
+				Vector2 velocity = gameObject.rigidbody2D.velocity;
 				velocity.y = 1200;
-				( ( Component ) this ).gameObject.rigidbody2D.velocity = velocity;
+				gameObject.rigidbody2D.velocity = velocity;
 				anim.SetBool( "Jump", true );
 				grounded = false;
 			}
@@ -83,7 +83,7 @@ public class HannahMovement : MonoBehaviour
 			}
 			// With the start value 1000: reaching x 1000 adds 0.03 to game speed and moves the
 			// next step to 2000.
-			if ( !( ( ( Component ) this ).gameObject.transform.position.x < speedUp ) )
+			if ( !( gameObject.transform.position.x < speedUp ) )
 			{
 				GameController.gameSpeed += 0.03f;
 				speedUp += 1000;
@@ -108,16 +108,16 @@ public class HannahMovement : MonoBehaviour
 			{
 				// Each frame the cop dog has caught up, she is pushed back 3 units, which offsets
 				// part of the forward move.
-				float pushedBackX = ( ( Component ) this ).gameObject.transform.position.x - 3;
-				Vector3 pushedBack = ( ( Component ) this ).gameObject.transform.position;
+				float pushedBackX = gameObject.transform.position.x - 3;
+				Vector3 pushedBack = gameObject.transform.position;
 				pushedBack.x = pushedBackX;
-				( ( Component ) this ).gameObject.transform.position = pushedBack;
+				gameObject.transform.position = pushedBack;
 			}
 		}
 		// Pausing disables the animator so animations freeze along with movement.
 		if ( GameController.pause )
 		{
-			( anim ).enabled = false;
+			anim.enabled = false;
 		}
 	}
 
@@ -149,13 +149,13 @@ public class HannahMovement : MonoBehaviour
 		// The hit only sets beenHit; Update takes the life away later.
 		if ( life != 0 && !invincible )
 		{
-			if ( ( ( Component ) coll ).gameObject.tag == "BarrelFront" || ( ( Component ) coll ).gameObject.tag == "BottleFront" || ( ( Component ) coll ).gameObject.tag == "BumFront" )
+			if ( coll.gameObject.tag == "BarrelFront" || coll.gameObject.tag == "BottleFront" || coll.gameObject.tag == "BumFront" )
 			{
 				anim.SetBool( "Hit", true );
 				setInvincible();
 				beenHit = true;
-				( ( Component ) this ).audio.Play();
-				( ( Component ) this ).audio.loop = false;
+				audio.Play();
+				audio.loop = false;
 			}
 		}
 	}

@@ -22,7 +22,7 @@ public class HannahWordBalloonScript : MonoBehaviour
 	public virtual void Start()
 	{
 		bubbleTime = Time.time;
-		( ( Renderer ) bubbleSlot ).enabled = false;
+		bubbleSlot.enabled = false;
 	}
 
 	public virtual void Update()
@@ -31,7 +31,7 @@ public class HannahWordBalloonScript : MonoBehaviour
 		// several frames in a row.
 		if ( !( GameController.money < moneyThreshold ) )
 		{
-			( ( Renderer ) bubbleSlot ).enabled = true;
+			bubbleSlot.enabled = true;
 			selectBubble();
 			moneyThreshold += 500;
 			bubbleTime = Time.time;
@@ -39,7 +39,7 @@ public class HannahWordBalloonScript : MonoBehaviour
 		if ( !( Time.time - bubbleTime <= 2 ) )
 		{
 			bubbleTime = Time.time;
-			( ( Renderer ) bubbleSlot ).enabled = false;
+			bubbleSlot.enabled = false;
 		}
 	}
 
@@ -47,7 +47,7 @@ public class HannahWordBalloonScript : MonoBehaviour
 	{
 		// Random.Range with int bounds leaves out the upper bound, so every index is valid; an
 		// empty array throws here.
-		Sprite bubble = speechBubbles[ UnityEngine.Random.Range( 0, ( ( Array ) speechBubbles ).Length ) ];
+		Sprite bubble = speechBubbles[ UnityEngine.Random.Range( 0, speechBubbles.Length ) ];
 		bubbleSlot.sprite = bubble;
 	}
 

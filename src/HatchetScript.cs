@@ -25,19 +25,19 @@ public class HatchetScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D( Collider2D coll )
 	{
-		if ( ( ( Component ) coll ).gameObject.tag == "Barrel" )
+		if ( coll.gameObject.tag == "Barrel" )
 		{
-			( ( BarrelScript ) ( ( Component ) coll ).GetComponent( typeof(BarrelScript) ) ).hatcheted();
+			( ( BarrelScript ) coll.GetComponent( typeof(BarrelScript) ) ).hatcheted();
 		}
-		if ( ( ( Component ) coll ).gameObject.tag == "Bottle" )
+		if ( coll.gameObject.tag == "Bottle" )
 		{
-			( ( BottleScript ) ( ( Component ) coll ).GetComponent( typeof(BottleScript) ) ).hatcheted();
+			( ( BottleScript ) coll.GetComponent( typeof(BottleScript) ) ).hatcheted();
 		}
-		if ( ( ( Component ) coll ).gameObject.tag == "BarBottle" )
+		if ( coll.gameObject.tag == "BarBottle" )
 		{
-			( ( BarBottleScript ) ( ( Component ) coll ).GetComponent( typeof(BarBottleScript) ) ).hatcheted();
+			( ( BarBottleScript ) coll.GetComponent( typeof(BarBottleScript) ) ).hatcheted();
 		}
-		if ( ( ( Component ) coll ).gameObject.tag == "Bum" && !HannahMovement.invincible )
+		if ( coll.gameObject.tag == "Bum" && !HannahMovement.invincible )
 		{
 			MonoBehaviour.print( "Bum Kicked: " + HannahMovement.invincible );
 			HannahMovement.beenHit = true;

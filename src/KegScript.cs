@@ -27,12 +27,12 @@ public class KegScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float newX = ( ( Component ) this ).gameObject.transform.position.x - speed;
-		Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+		float newX = gameObject.transform.position.x - speed;
+		Vector3 position = gameObject.transform.position;
 		position.x = newX;
-		( ( Component ) this ).gameObject.transform.position = position;
+		gameObject.transform.position = position;
 		// Removed once it has scrolled past x -500.
-		if ( !( ( ( Component ) this ).gameObject.transform.position.x >= -500 ) )
+		if ( !( gameObject.transform.position.x >= -500 ) )
 		{
 			destroy();
 		}
@@ -44,14 +44,14 @@ public class KegScript : MonoBehaviour
 		{
 			// Removing only the collider keeps the keg visible for the break animation while
 			// stopping further hits.
-			Object.Destroy( ( ( Component ) this ).collider2D );
+			Object.Destroy( collider2D );
 			anim.SetBool( "Break", true );
 		}
 	}
 
 	public virtual void destroy()
 	{
-		Object.Destroy( ( ( Component ) this ).gameObject );
+		Object.Destroy( gameObject );
 	}
 
 	public virtual void Main()

@@ -25,11 +25,11 @@ public class KickScript : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D( Collider2D coll )
 	{
-		if ( ( ( Component ) coll ).gameObject.tag == "Bum" )
+		if ( coll.gameObject.tag == "Bum" )
 		{
-			( ( PassedOutDrunkScript ) ( ( Component ) coll ).GetComponent( typeof(PassedOutDrunkScript) ) ).kicked();
+			( ( PassedOutDrunkScript ) coll.GetComponent( typeof(PassedOutDrunkScript) ) ).kicked();
 		}
-		if ( ( ( Component ) coll ).gameObject.tag == "Barrel" || ( ( Component ) coll ).gameObject.tag == "Bottle" || ( ( Component ) coll ).gameObject.tag == "BarBottle" )
+		if ( coll.gameObject.tag == "Barrel" || coll.gameObject.tag == "Bottle" || coll.gameObject.tag == "BarBottle" )
 		{
 			MonoBehaviour.print( "Before life hit Object Hatched: " + HannahMovement.invincible );
 			if ( !HannahMovement.invincible )

@@ -22,10 +22,10 @@ public class OtterScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float newX = ( ( Component ) this ).gameObject.transform.position.x - speed;
-		Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+		float newX = gameObject.transform.position.x - speed;
+		Vector3 position = gameObject.transform.position;
 		position.x = newX;
-		( ( Component ) this ).gameObject.transform.position = position;
+		gameObject.transform.position = position;
 	}
 
 	public virtual void Main()

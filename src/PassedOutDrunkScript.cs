@@ -26,7 +26,7 @@ public class PassedOutDrunkScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ( !( ( ( Component ) this ).gameObject.transform.position.x >= -500 ) )
+		if ( !( gameObject.transform.position.x >= -500 ) )
 		{
 			destroy();
 		}
@@ -34,11 +34,11 @@ public class PassedOutDrunkScript : MonoBehaviour
 
 	public virtual void kicked()
 	{
-		( ( Component ) this ).audio.Play();
-		( ( Component ) this ).audio.loop = false;
+		audio.Play();
+		audio.loop = false;
 		// Removing the collider and the front object stops a second kick and any further hits from
 		// this drunk.
-		Object.Destroy( ( ( Component ) this ).collider2D );
+		Object.Destroy( collider2D );
 		Object.Destroy( front );
 		anim.SetBool( "Kicked", true );
 		// No money is paid after game over.
@@ -50,7 +50,7 @@ public class PassedOutDrunkScript : MonoBehaviour
 
 	public virtual void destroy()
 	{
-		Object.Destroy( ( ( Component ) this ).gameObject );
+		Object.Destroy( gameObject );
 	}
 
 	public virtual void Main()

@@ -22,7 +22,7 @@ public class PenguinAnimationScript : MonoBehaviour
 
 	public virtual void destroy()
 	{
-		Object.Destroy( ( ( Component ) this ).gameObject );
+		Object.Destroy( gameObject );
 	}
 
 	public virtual void Main()

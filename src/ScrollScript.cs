@@ -22,10 +22,10 @@ public class ScrollScript : MonoBehaviour
 	{
 		if ( !GameController.gameOver )
 		{
-			float newX = ( ( Component ) player ).transform.position.x + 100;
-			Vector3 position = ( ( Component ) this ).gameObject.transform.position;
+			float newX = player.transform.position.x + 100;
+			Vector3 position = gameObject.transform.position;
 			position.x = newX;
-			( ( Component ) this ).gameObject.transform.position = position;
+			gameObject.transform.position = position;
 		}
 	}
 

@@ -22,7 +22,7 @@ public class TriggerRandom : MonoBehaviour
 
 	public virtual void OnTriggerEnter2D( Collider2D coll )
 	{
-		if ( ( ( Component ) coll ).gameObject.tag == "Player" )
+		if ( coll.gameObject.tag == "Player" )
 		{
 			GameController.newObjectTime = Time.time;
 			MonoBehaviour.print( GameController.newObjectTime );
