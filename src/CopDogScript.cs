@@ -19,8 +19,6 @@ using UnityEngine;
 		}
 
 		public virtual void  Update () {
-			bool nonstop = true;
-			
 			if (!GameController.pause) {
 				GetComponent<Renderer>().enabled = true;
 				anim.enabled = true;
@@ -33,9 +31,9 @@ using UnityEngine;
 
 				// Once she is dead, the dog glides toward her until caughtUp, and then plays
 				// "Catch" while drifting left 3 units each frame.
-				if (HannahMovement.dead == nonstop && !caughtUp)
+				if (HannahMovement.dead && !caughtUp)
 					moveToHannah ();
-				if (HannahMovement.dead == nonstop && caughtUp == nonstop) {
+				if (HannahMovement.dead && caughtUp) {
 					anim.SetBool ("Catch", true);
 					gameObject.transform.position = new Vector3 ((gameObject.transform.position.x - 3), gameObject.transform.position.y, gameObject.transform.position.z);
 				}
@@ -44,7 +42,7 @@ using UnityEngine;
 
 			// Pausing freezes only the animation; the position updates above are already skipped
 			// when paused.
-			if (GameController.pause == nonstop) {
+			if (GameController.pause) {
 				anim.enabled = false;
 			}
 

@@ -59,9 +59,7 @@ using System.Collections;
 		}
 
 		public virtual void  Update () {
-			bool stop = true;
-			
-			if (pause == stop && Input.GetKeyDown (KeyCode.Space))
+			if (pause && Input.GetKeyDown (KeyCode.Space))
 				pause = false;
 			
 			// Spawns one random object at most every 0.5 to 1.3 seconds: Random.Range(0, 9) on
@@ -79,7 +77,7 @@ using System.Collections;
 			
 			// Sets gameOver right after the cross-fade starts, so the end-of-game step runs only
 			// once per death.
-			if (HannahMovement.dead == stop && !gameOver) {
+			if (HannahMovement.dead && !gameOver) {
 				gameOverCelebration ();
 				gameOver = true;
 				gameOverTime = Time.time;
@@ -87,7 +85,7 @@ using System.Collections;
 
 			// Restart is allowed only after the dog has caught up, so the catch animation always
 			// plays first.
-			if (gameOver == stop && CopDogScript.caughtUp == stop && Input.GetKeyDown (KeyCode.Space))
+			if (gameOver && CopDogScript.caughtUp && Input.GetKeyDown (KeyCode.Space))
 				resetLevel ();
 		}
 
@@ -251,8 +249,6 @@ using System.Collections;
 		}
 
 		public virtual void  OnGUI () {
-			bool stop = true;
-			
 			// Counts OnGUI calls, not frames; "Press Space" blinks on for 50 of every 100 calls.
 			flashTime++;
 
@@ -264,13 +260,13 @@ using System.Collections;
 			GUI.DrawTextureWithTexCoords (new Rect ((Screen.width - 205), 8, temparanceStein.width, temparanceStein.height), temparanceStein, new Rect (0, 0, 1, 1));
 			GUI.Label (new Rect ((Screen.width - 145), 45, 0, 0), "Temperance\n" + (money / 100), moneyStyle);
 
-			if (pause == stop && flashTime % 100 < 50)
+			if (pause && flashTime % 100 < 50)
 				GUI.Label (new Rect ((Screen.width / 2), (Screen.height / 2 + 25), 0, 0), "Press Space", pressSpaceStyle);
 
 			
 			// Waits 1.5 seconds after death before drawing the 500x200 modal, centred on the
 			// screen.
-			if (gameOver == stop && Time.time - gameOverTime > 1.5f) {
+			if (gameOver && Time.time - gameOverTime > 1.5f) {
 				int gameOverModal = 250;
 				int gameOverModalHeight = 100;
 				GUI.DrawTexture (new Rect ((Screen.width / 2 - gameOverModal), (Screen.height / 2 - gameOverModalHeight), (gameOverModal * 2), (gameOverModalHeight * 2)), blackBackground);

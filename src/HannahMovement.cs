@@ -55,11 +55,11 @@ public class HannahMovement : MonoBehaviour
 			gameObject.transform.position = position;
 			// Below y -55 collisions between layers 11 and 12 are ignored; above it they are
 			// restored. Exactly -55 matches neither check, so the setting is left as it was.
-			if ( !( gameObject.transform.position.y >= -55 ) )
+			if ( gameObject.transform.position.y < -55 )
 			{
 				Physics2D.IgnoreLayerCollision( 11, 12, true );
 			}
-			if ( !( gameObject.transform.position.y <= -55 ) )
+			if ( gameObject.transform.position.y > -55 )
 			{
 				Physics2D.IgnoreLayerCollision( 11, 12, false );
 			}
@@ -83,7 +83,7 @@ public class HannahMovement : MonoBehaviour
 			}
 			// With the start value 1000: reaching x 1000 adds 0.03 to game speed and moves the
 			// next step to 2000.
-			if ( !( gameObject.transform.position.x < speedUp ) )
+			if ( gameObject.transform.position.x >= speedUp )
 			{
 				GameController.gameSpeed += 0.03f;
 				speedUp += 1000;
@@ -93,7 +93,7 @@ public class HannahMovement : MonoBehaviour
 				// A hit costs one life only when more than a second has passed since hitTime, and
 				// hitTime is then set a second ahead, so repeated hits within that window cost at
 				// most one life.
-				if ( !( Time.time - hitTime <= 1 ) )
+				if ( Time.time - hitTime > 1 )
 				{
 					life--;
 					beenHit = false;
@@ -104,7 +104,7 @@ public class HannahMovement : MonoBehaviour
 			{
 				checkDead();
 			}
-			if ( CopDogScript.caughtUp == true )
+			if ( CopDogScript.caughtUp )
 			{
 				// Each frame the cop dog has caught up, she is pushed back 3 units, which offsets
 				// part of the forward move.

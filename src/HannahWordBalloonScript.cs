@@ -29,14 +29,14 @@ public class HannahWordBalloonScript : MonoBehaviour
 	{
 		// The threshold goes up by only 500 per frame, so a large jump in money shows bubbles on
 		// several frames in a row.
-		if ( !( GameController.money < moneyThreshold ) )
+		if ( GameController.money >= moneyThreshold )
 		{
 			bubbleSlot.enabled = true;
 			selectBubble();
 			moneyThreshold += 500;
 			bubbleTime = Time.time;
 		}
-		if ( !( Time.time - bubbleTime <= 2 ) )
+		if ( Time.time - bubbleTime > 2 )
 		{
 			bubbleTime = Time.time;
 			bubbleSlot.enabled = false;

@@ -32,7 +32,7 @@ public class KegScript : MonoBehaviour
 		position.x = newX;
 		gameObject.transform.position = position;
 		// Removed once it has scrolled past x -500.
-		if ( !( gameObject.transform.position.x >= -500 ) )
+		if ( gameObject.transform.position.x < -500 )
 		{
 			destroy();
 		}

@@ -26,7 +26,7 @@ public class PassedOutDrunkScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ( !( gameObject.transform.position.x >= -500 ) )
+		if ( gameObject.transform.position.x < -500 )
 		{
 			destroy();
 		}
