@@ -37,10 +37,7 @@ using UnityEngine;
 		/// speechBubbles must not be empty, or the index is out of range.
 		/// </summary>
 		public virtual void  selectBubble () {
-			Sprite Speech;
-
-			Speech = speechBubbles[Random.Range (0, speechBubbles.Length)];
-			bubbleSlot.sprite = Speech;
+			bubbleSlot.sprite = speechBubbles[Random.Range (0, speechBubbles.Length)];
 		}
 
 		public virtual void  Main () {

@@ -168,8 +168,7 @@ using System.Collections;
 		/// must not be empty.
 		/// </summary>
 		public virtual void  createTable () {
-			GameObject drinkType;
-			drinkType = tableDrinks[Random.Range (0, tableDrinks.Length)];
+			GameObject drinkType = tableDrinks[Random.Range (0, tableDrinks.Length)];
 
 			Instantiate (table, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), -100), Quaternion.identity);
 			Instantiate (drinkType, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), -60), Quaternion.identity);
@@ -179,10 +178,9 @@ using System.Collections;
 		/// Random.Range(0, 4) returns 0..3, so each of the four figures can hang from the wheel.
 		/// </summary>
 		public virtual void  createWagonWheel () {
-			int rand = 0;
 			Instantiate (wagonWheel, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), 90), Quaternion.identity);
 
-			rand = Random.Range (0, 4);
+			int rand = Random.Range (0, 4);
 
 			if (rand == 0)
 				Instantiate (chicken, new Vector2 ((GameObject.Find ("Hannah").transform.position.x + 1000), 90), Quaternion.identity);
@@ -231,11 +229,9 @@ using System.Collections;
 		}
 
 		public virtual void  placeLights () {
-			int rand = 0;
-
 			for (int i = 1; i < 20; i++) {
 				Instantiate (wagonWheel, new Vector2 (i * 3000, 90), Quaternion.identity);
-				rand = Random.Range (0, 3);
+				int rand = Random.Range (0, 3);
 
 				if (rand == 0)
 					Instantiate (chicken, new Vector2 ((i * 3000) + 50, 200), Quaternion.identity);

@@ -49,9 +49,8 @@ public class HannahMovement : MonoBehaviour
 			// Speed is added once per frame, not scaled by deltaTime, so distance covered depends
 			// on frame rate.
 			speed = GameController.backgroundSpeed * GameController.gameSpeed;
-			float newX = gameObject.transform.position.x + speed;
 			Vector3 position = gameObject.transform.position;
-			position.x = newX;
+			position.x += speed;
 			gameObject.transform.position = position;
 			// Below y -55 collisions between layers 11 and 12 are ignored; above it they are
 			// restored. Exactly -55 matches neither check, so the setting is left as it was.
@@ -108,9 +107,8 @@ public class HannahMovement : MonoBehaviour
 			{
 				// Each frame the cop dog has caught up, she is pushed back 3 units, which offsets
 				// part of the forward move.
-				float pushedBackX = gameObject.transform.position.x - 3;
 				Vector3 pushedBack = gameObject.transform.position;
-				pushedBack.x = pushedBackX;
+				pushedBack.x -= 3;
 				gameObject.transform.position = pushedBack;
 			}
 		}

@@ -47,8 +47,7 @@ public class HannahWordBalloonScript : MonoBehaviour
 	{
 		// Random.Range with int bounds leaves out the upper bound, so every index is valid; an
 		// empty array throws here.
-		Sprite bubble = speechBubbles[ UnityEngine.Random.Range( 0, speechBubbles.Length ) ];
-		bubbleSlot.sprite = bubble;
+		bubbleSlot.sprite = speechBubbles[ UnityEngine.Random.Range( 0, speechBubbles.Length ) ];
 	}
 
 	public virtual void Main()

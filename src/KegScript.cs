@@ -27,9 +27,8 @@ public class KegScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float newX = gameObject.transform.position.x - speed;
 		Vector3 position = gameObject.transform.position;
-		position.x = newX;
+		position.x -= speed;
 		gameObject.transform.position = position;
 		// Removed once it has scrolled past x -500.
 		if ( gameObject.transform.position.x < -500 )

@@ -22,9 +22,8 @@ public class OtterScript : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		float newX = gameObject.transform.position.x - speed;
 		Vector3 position = gameObject.transform.position;
-		position.x = newX;
+		position.x -= speed;
 		gameObject.transform.position = position;
 	}
 

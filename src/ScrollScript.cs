@@ -22,9 +22,8 @@ public class ScrollScript : MonoBehaviour
 	{
 		if ( !GameController.gameOver )
 		{
-			float newX = player.transform.position.x + 100;
 			Vector3 position = gameObject.transform.position;
-			position.x = newX;
+			position.x = player.transform.position.x + 100;
 			gameObject.transform.position = position;
 		}
 	}
