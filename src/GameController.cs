@@ -263,9 +263,9 @@ using System.Collections;
 			// Waits 1.5 seconds after death before drawing the 500x200 modal, centred on the
 			// screen.
 			if (gameOver && Time.time - gameOverTime > 1.5f) {
-				int gameOverModal = 250;
-				int gameOverModalHeight = 100;
-				GUI.DrawTexture (new Rect ((Screen.width / 2 - gameOverModal), (Screen.height / 2 - gameOverModalHeight), (gameOverModal * 2), (gameOverModalHeight * 2)), blackBackground);
+				int gameOverModalHalfWidth = 250;
+				int gameOverModalHalfHeight = 100;
+				GUI.DrawTexture (new Rect ((Screen.width / 2 - gameOverModalHalfWidth), (Screen.height / 2 - gameOverModalHalfHeight), (gameOverModalHalfWidth * 2), (gameOverModalHalfHeight * 2)), blackBackground);
 				GUI.Box (new Rect ((Screen.width / 2), (Screen.height / 2), 0, 0), "Because of Hannah's Saloon Smashing Spree,\n Sinktown passed legislation to become a dry city...\nThe bill was repealed only\n\n" + (money / 100) + " days later.\n\nHit Space to Try again!", gameOverStyle);
 			}
 		}
